@@ -100,6 +100,8 @@ namespace TileDesigner
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
+			_tileSize = new Size(8, 8);
+			_maxColumns = 4;
 		}
 		#endregion	// Constructor
 
@@ -366,6 +368,8 @@ namespace TileDesigner
 			this._imageList.SelectedItem = 0;
 			this._imageList.Size = new System.Drawing.Size(186, 280);
 			this._imageList.TabIndex = 10;
+			this._imageList.ItemClicked += new ImageListViewEventHandler(this.OnItemClicked);
+			this._imageList.OverItem += new ImageListViewEventHandler(this.OnOverItem);
 			// 
 			// _gbChooseColor
 			// 
@@ -1711,6 +1715,9 @@ namespace TileDesigner
 				// the same format FileOpen reads back.
 				stream = new FileStream(_tableName, FileMode.OpenOrCreate);
 				formatter = new BinaryFormatter();
+				System.Runtime.Serialization.SurrogateSelector selector = new System.Runtime.Serialization.SurrogateSelector();
+				selector.AddSurrogate(typeof(ImageListStreamer), formatter.Context, new TableStreamSurrogate(_ilTiles));
+				formatter.SurrogateSelector = selector;
 				formatter.Serialize(stream, _ilTiles.ImageStream);
 				this.SynchronizeUI();
 				stream.Close();
@@ -2186,5 +2193,86 @@ namespace TileDesigner
 		}
 
 		#endregion // TableStreamBinder
+
+		#region TableStreamSurrogate
+
+		/// <summary>
+		/// Writes the image list stream of the tiles as ImageListStreamer reads it back: Mono cannot
+		/// serialize the stream of a live image list itself
+		/// </summary>
+		private sealed class TableStreamSurrogate : System.Runtime.Serialization.ISerializationSurrogate
+		{
+			private readonly ImageList _images;
+
+			public TableStreamSurrogate(ImageList images)
+			{
+				_images = images;
+			}
+
+			/// <summary>
+			/// Writes "Data": "MSFt", then run-length pairs (count, byte) of the image list header,
+			/// the images laid 4 to a row in a 24 bit bitmap, and a black (opaque) mask bitmap.
+			/// </summary>
+			public void GetObjectData(Object obj, System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+			{
+				Image[] images = new Image[_images.Images.Count];
+				Size size = _images.ImageSize;
+				MemoryStream data = new MemoryStream();
+				BinaryWriter writer = new BinaryWriter(data);
+				MemoryStream packed = new MemoryStream();
+
+				((System.Collections.ICollection)_images.Images).CopyTo(images, 0);
+				foreach (Int32 value in new Int32[] { 0x4C49, 0x0101, images.Length, images.Length, 4, size.Width, size.Height })
+				{
+					writer.Write((UInt16)value);
+				}
+				writer.Write(0xFFFFFFFF);
+				writer.Write((UInt16)0x0021);
+				writer.Write(-1L);
+				this.WriteBitmap(writer, images, size, true);
+				this.WriteBitmap(writer, images, size, false);
+				packed.Write(new Byte[] { (Byte)'M', (Byte)'S', (Byte)'F', (Byte)'t' }, 0, 4);
+				Byte[] bytes = data.ToArray();
+				for (Int32 i = 0, run; i < bytes.Length; i += run)
+				{
+					for (run = 1; run < 255 && i + run < bytes.Length && bytes[i + run] == bytes[i]; run++);
+					packed.WriteByte((Byte)run);
+					packed.WriteByte(bytes[i]);
+				}
+				info.AddValue("Data", packed.ToArray());
+			}
+
+			private void WriteBitmap(BinaryWriter writer, Image[] images, Size size, Boolean colors)
+			{
+				Int32 width = 4 * size.Width;
+				Int32 height = Math.Max(1, (images.Length + 3) / 4) * size.Height;
+				Int32 stride = (width * 3 + 3) & ~3;
+
+				// The file header's size field counts the headers alone; the pixels follow them.
+				writer.Write((UInt16)0x4D42);
+				foreach (Int32 value in new Int32[] { 54, 0, 54, 40, width, height, 0x00180001, 0, stride * height, 0, 0, 0, 0 })
+				{
+					writer.Write(value);
+				}
+				// Rows go bottom up, each pixel blue, green, red, each row padded to 4 bytes.
+				for (Int32 y = height - 1; y >= 0; y--)
+				{
+					for (Int32 x = 0; x < width; x++)
+					{
+						Int32 index = (y / size.Height) * 4 + x / size.Width;
+						Color color = colors && index < images.Length ? ((Bitmap)images[index]).GetPixel(x % size.Width, y % size.Height) : Color.Black;
+						writer.Write(new Byte[] { color.B, color.G, color.R });
+					}
+					writer.Write(new Byte[stride - width * 3]);
+				}
+			}
+
+			public Object SetObjectData(Object obj, System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context, System.Runtime.Serialization.ISurrogateSelector selector)
+			{
+				throw new NotSupportedException();
+			}
+		}
+
+		#endregion // TableStreamSurrogate
 	}
 }
