@@ -732,9 +732,9 @@ namespace TileDesigner
 						{
 							buffer = buffer + "\t\t" + s + Environment.NewLine;
 						}
-						// Cuts the last row's trailing comma together with a two-character
-						// Environment.NewLine, which assumes the Windows "\r\n" newline.
-						buffer = buffer.Substring(0, buffer.Length-3) + Environment.NewLine;
+						// Cuts the last row's trailing comma together with the Environment.NewLine
+						// after it.
+						buffer = buffer.Substring(0, buffer.Length-1-Environment.NewLine.Length) + Environment.NewLine;
 						buffer = buffer + "\t}," + Environment.NewLine + "\t{" + Environment.NewLine;
 						foreach(string s in aTigDark)
 						{
@@ -742,7 +742,7 @@ namespace TileDesigner
 						}
 						// The dark layer is closed like the light layer, with one brace level
 						// fewer at the end because it is the last inner array.
-						buffer = buffer.Substring(0, buffer.Length-3) + 
+						buffer = buffer.Substring(0, buffer.Length-1-Environment.NewLine.Length) + 
 							Environment.NewLine + "\t}" + Environment.NewLine + "};" + Environment.NewLine;
 					}
 					else
@@ -751,9 +751,9 @@ namespace TileDesigner
 						{
 							buffer = buffer + "\t" + (string)aTemBuff[i] + Environment.NewLine;
 						}
-						// Same trim as for the TIGCC rows: it removes the last entry's "," plus a
-						// two-character newline, so the array does not end with an extra comma.
-						buffer = buffer.Substring(0, buffer.Length-3) + 
+						// Same trim as for the TIGCC rows: it removes the last entry's "," plus the
+						// newline, so the array does not end with an extra comma.
+						buffer = buffer.Substring(0, buffer.Length-1-Environment.NewLine.Length) + 
 							Environment.NewLine + "};" + Environment.NewLine;
 					}
 

@@ -299,6 +299,14 @@ namespace TileDesigner
 			Infragistics.Win.UltraWinToolbars.ButtonTool buttonTool66 = new Infragistics.Win.UltraWinToolbars.ButtonTool("_newTile");
 			Infragistics.Win.UltraWinToolbars.ButtonTool buttonTool67 = new Infragistics.Win.UltraWinToolbars.ButtonTool("_newTile");
 			Infragistics.Win.UltraWinToolbars.ButtonTool buttonTool68 = new Infragistics.Win.UltraWinToolbars.ButtonTool("_newTable");
+			Infragistics.Win.UltraWinToolbars.ButtonTool buttonTool69 = new Infragistics.Win.UltraWinToolbars.ButtonTool("ZoomInTool");
+			Infragistics.Win.UltraWinToolbars.ButtonTool buttonTool70 = new Infragistics.Win.UltraWinToolbars.ButtonTool("ZoomOutTool");
+			Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool46 = new Infragistics.Win.UltraWinToolbars.StateButtonTool("SmallBrush", "");
+			Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool47 = new Infragistics.Win.UltraWinToolbars.StateButtonTool("MediumBrush", "");
+			Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool48 = new Infragistics.Win.UltraWinToolbars.StateButtonTool("LargeBrush", "");
+			Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool49 = new Infragistics.Win.UltraWinToolbars.StateButtonTool("SmallBrush", "");
+			Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool50 = new Infragistics.Win.UltraWinToolbars.StateButtonTool("MediumBrush", "");
+			Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool51 = new Infragistics.Win.UltraWinToolbars.StateButtonTool("LargeBrush", "");
 			Infragistics.Win.UltraWinStatusBar.UltraStatusPanel ultraStatusPanel1 = new Infragistics.Win.UltraWinStatusBar.UltraStatusPanel();
 			Infragistics.Win.UltraWinStatusBar.UltraStatusPanel ultraStatusPanel2 = new Infragistics.Win.UltraWinStatusBar.UltraStatusPanel();
 			Infragistics.Win.UltraWinDock.DockAreaPane dockAreaPane1 = new Infragistics.Win.UltraWinDock.DockAreaPane(Infragistics.Win.UltraWinDock.DockedLocation.DockedRight, new System.Guid("7bbae24f-7148-41e1-ad9d-03a6e84fbbd3"));
@@ -637,6 +645,8 @@ namespace TileDesigner
 			buttonTool40.InstanceProps.IsFirstInGroup = true;
 			buttonTool42.InstanceProps.IsFirstInGroup = true;
 			popupMenuTool10.InstanceProps.IsFirstInGroup = true;
+			buttonTool69.InstanceProps.IsFirstInGroup = true;
+			stateButtonTool46.InstanceProps.IsFirstInGroup = true;
 			popupMenuTool9.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
 																							   buttonTool38,
 																							   buttonTool39,
@@ -646,7 +656,12 @@ namespace TileDesigner
 																							   buttonTool43,
 																							   buttonTool44,
 																							   buttonTool45,
-																							   popupMenuTool10});
+																							   popupMenuTool10,
+																							   buttonTool69,
+																							   buttonTool70,
+																							   stateButtonTool46,
+																							   stateButtonTool47,
+																							   stateButtonTool48});
 			stateButtonTool31.OptionSetKey = "ImageTools";
 			appearance17.Image = 9;
 			stateButtonTool31.SharedProps.AppearancesSmall.Appearance = appearance17;
@@ -803,6 +818,13 @@ namespace TileDesigner
 			buttonTool68.SharedProps.Caption = "T&able";
 			buttonTool68.SharedProps.Category = "File";
 			buttonTool68.SharedProps.Shortcut = System.Windows.Forms.Shortcut.CtrlShiftT;
+			stateButtonTool49.Checked = true;
+			stateButtonTool49.SharedProps.Caption = "Small Brush";
+			stateButtonTool49.SharedProps.Category = "Image";
+			stateButtonTool50.SharedProps.Caption = "Medium Brush";
+			stateButtonTool50.SharedProps.Category = "Image";
+			stateButtonTool51.SharedProps.Caption = "Large Brush";
+			stateButtonTool51.SharedProps.Category = "Image";
 			this._toolbarsManager.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
 																									  popupMenuTool5,
 																									  buttonTool19,
@@ -856,7 +878,10 @@ namespace TileDesigner
 																									  buttonTool64,
 																									  popupMenuTool12,
 																									  buttonTool67,
-																									  buttonTool68});
+																									  buttonTool68,
+																									  stateButtonTool49,
+																									  stateButtonTool50,
+																									  stateButtonTool51});
 			this._toolbarsManager.ToolClick += new Infragistics.Win.UltraWinToolbars.ToolClickEventHandler(this._toolbarsManager_ToolClick);
 			// 
 			// frmMain_Fill_Panel

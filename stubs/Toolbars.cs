@@ -333,7 +333,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				strip.Name = toolbar.Key;
 				strip.Dock = DockStyle.None;
 				strip.GripStyle = ToolStripGripStyle.Hidden;
-				strip.ShowItemToolTips = true;
+				strip.ShowItemToolTips = !toolbar.IsMainMenuBar;
 				if (vertical)
 					strip.LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow;
 				_toolbarsManager.AddTools(strip.Items, toolbar.Tools, toolbar.IsMainMenuBar);
