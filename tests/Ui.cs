@@ -115,7 +115,7 @@ namespace TileDesigner.Tests
 		public static ToolStripItem Tool(Form form, string key, bool inMenu = false)
 		{
 			IEnumerable<ToolStripItem> items = All(form).OfType<ToolStrip>().Where(s => (s is MenuStrip) == inMenu).SelectMany(s => Items(s.Items));
-			return items.First(i => i.Name == key);
+			return items.FirstOrDefault(i => i.Name == key);
 		}
 
 		static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
@@ -129,9 +129,10 @@ namespace TileDesigner.Tests
 			}
 		}
 
+		/// <summary>Clicks a tool in the menus, or in the toolbars where no menu holds it.</summary>
 		public static List<string> Click(Form form, string key, params object[] answers)
 		{
-			return Run(() => Tool(form, key, true).PerformClick(), answers);
+			return Run(() => (Tool(form, key, true) ?? Tool(form, key)).PerformClick(), answers);
 		}
 
 		public static void Mouse(Control control, string what, Point at, MouseButtons button = MouseButtons.Left)
