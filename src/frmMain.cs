@@ -1228,11 +1228,14 @@ namespace TileDesigner
 				   // type in the file fails here and the catch below reports it as an invalid
 				   // table.
 				   formatter.Binder = new TableStreamBinder();
+				   // The file is read before the tiles are replaced, so a file that fails keeps the
+				   // current table.
+				   ImageListStreamer tiles = (ImageListStreamer)formatter.Deserialize(stream);
 				   // A fresh ImageList gets the tile size before its ImageStream is assigned, so
 				   // the loaded images take the tile dimensions.
 				   _ilTiles = new ImageList();
 				   _ilTiles.ImageSize = _tileSize;
-				   _ilTiles.ImageStream = (ImageListStreamer)formatter.Deserialize(stream);
+				   _ilTiles.ImageStream = tiles;
 				   _currentIndex = 0;
 				   _currentTile = (Bitmap)_ilTiles.Images[_currentIndex];
 				   _imageEditor.SetImage(_currentTile);

@@ -103,7 +103,8 @@ namespace TileDesigner.Tests
 		/// <summary>Closes the main window, answering No to its save prompt.</summary>
 		public static void Close(Form form)
 		{
-			Run(form.Close, "No");
+			if (!form.IsDisposed)
+				Run(form.Close, "No");
 		}
 
 		public static T Field<T>(object owner, string name)
