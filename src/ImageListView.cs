@@ -194,7 +194,10 @@ namespace TileDesigner
 				}
 				if (i == _selectedItem)
 				{
-					e.Graphics.DrawRectangle(new Pen(SystemColors.Highlight, 2), left + 1, top + 1, width - 2, height - 2);
+					using (Pen pen = new Pen(SystemColors.Highlight, 2))
+					{
+						e.Graphics.DrawRectangle(pen, left + 1, top + 1, width - 2, height - 2);
+					}
 				}
 			}
 		}

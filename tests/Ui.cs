@@ -10,6 +10,8 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraImageEditor;
 using TileDesigner;
 
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace TileDesigner.Tests
 {
 	/// <summary>Runs the program's forms on one UI thread and uses them as a user does.</summary>
