@@ -769,8 +769,8 @@ namespace TileDesigner
 				fs.Close();
 
 				if(_rbBinaryFormat.Checked)
-					MessageBox.Show(this, "Current tile successfully exported to file\n" + 
-						_txtFileName.Text , "Current tile exported", MessageBoxButtons.OK, MessageBoxIcon.Information);
+					MessageBox.Show(this, "Tiles table successfully exported to file\n" + 
+						_txtFileName.Text , "Tiles table exported", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
 			catch(Exception)
 			{

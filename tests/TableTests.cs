@@ -38,6 +38,9 @@ namespace TileDesigner.Tests
 			Ui.Drag(form, x, y, x, y);
 		}
 
+		/// <summary>The message boxes of the last export.</summary>
+		string shown;
+
 		/// <summary>File > Export To..., answered with the given choices; returns the Output text.</summary>
 		string Export(string scope, string format, string layout, string variable, string path, params object[] then)
 		{
@@ -55,7 +58,7 @@ namespace TileDesigner.Tests
 					dialog.Close();
 				}));
 			};
-			Ui.Click(form, "_fileExportTo", new object[] { answer }.Concat(then).ToArray());
+			shown = string.Join("\n", Ui.Click(form, "_fileExportTo", new object[] { answer }.Concat(then).ToArray()));
 			return output;
 		}
 
@@ -86,8 +89,12 @@ namespace TileDesigner.Tests
 			Export("Entire table", "Binary", "TileMap Engine", "", File("tem.bin"), "OK");
 			Assert.Equal(new byte[] { 0x55, 0x33 }.Concat(new byte[14]).Concat(new byte[8]).Concat(new byte[] { 0x00, 0x10, 0, 0, 0, 0, 0x81, 0x80 })
 				.Concat(new byte[] { 0x00, 0x80, 0, 0, 0x08, 0x08 }).Concat(new byte[8]).Concat(new byte[] { 0x01, 0x00 }), System.IO.File.ReadAllBytes(File("tem.bin")));
+Assert.Contains("Tiles table successfully exported to file\n" + File("tem.bin"), shown);
+			Assert.Contains("Tiles table exported", shown);
 			Export("Current tile", "Binary", "TIGCC", "", File("tile.bin"), "OK");
 			Assert.Equal(new byte[] { 0x33, 0, 0, 0, 0, 0, 0, 0, 0x55, 0, 0, 0, 0, 0, 0, 0 }, System.IO.File.ReadAllBytes(File("tile.bin")));
+			Assert.Contains("Current tile successfully exported to file\n" + File("tile.bin"), shown);
+			Assert.Contains("Current tile exported", shown);
 
 			string text = Export("Entire table", "C language", "TIGCC", "tiles", File("tigcc.c"));
 			string expected = "unsigned char tiles[0x02][0x18]=\n{\n\t{\n" +

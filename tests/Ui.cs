@@ -28,7 +28,7 @@ namespace TileDesigner.Tests
 		}
 
 		/// <summary>Runs action on the UI thread. Each dialog that opens meanwhile takes the next answer: a button's
-		/// text, a file path for a file dialog, or an Action&lt;Form&gt;. Returns the texts of the message boxes.</summary>
+		/// text, a file path for a file dialog, or an Action&lt;Form&gt;. Returns the titles and texts of the message boxes.</summary>
 		public static List<string> Run(Action action, params object[] answers)
 		{
 			Exception error = null;
@@ -45,8 +45,8 @@ namespace TileDesigner.Tests
 					{
 						known.Add(form);
 						if (form.GetType().Name == "MessageBoxForm")
-							messages.Add(string.Join("|", form.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
-								.Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(form))));
+							messages.Add(string.Join("|", new object[] { form.Text }.Concat(form.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+								.Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(form)))));
 						Answer(form, pending.Count > 0 ? pending.Dequeue() : "Cancel");
 					}
 				};
