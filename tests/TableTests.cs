@@ -89,7 +89,7 @@ namespace TileDesigner.Tests
 			Export("Entire table", "Binary", "TileMap Engine", "", File("tem.bin"), "OK");
 			Assert.Equal(new byte[] { 0x55, 0x33 }.Concat(new byte[14]).Concat(new byte[8]).Concat(new byte[] { 0x00, 0x10, 0, 0, 0, 0, 0x81, 0x80 })
 				.Concat(new byte[] { 0x00, 0x80, 0, 0, 0x08, 0x08 }).Concat(new byte[8]).Concat(new byte[] { 0x01, 0x00 }), System.IO.File.ReadAllBytes(File("tem.bin")));
-Assert.Contains("Tiles table successfully exported to file\n" + File("tem.bin"), shown);
+			Assert.Contains("Tiles table successfully exported to file\n" + File("tem.bin"), shown);
 			Assert.Contains("Tiles table exported", shown);
 			Export("Current tile", "Binary", "TIGCC", "", File("tile.bin"), "OK");
 			Assert.Equal(new byte[] { 0x33, 0, 0, 0, 0, 0, 0, 0, 0x55, 0, 0, 0, 0, 0, 0, 0 }, System.IO.File.ReadAllBytes(File("tile.bin")));
