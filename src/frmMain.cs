@@ -562,7 +562,7 @@ namespace TileDesigner
 			buttonTool22.SharedProps.Shortcut = System.Windows.Forms.Shortcut.CtrlE;
 			buttonTool23.SharedProps.Caption = "E&xit";
 			buttonTool23.SharedProps.Category = "File";
-			buttonTool23.SharedProps.Shortcut = System.Windows.Forms.Shortcut.CtrlX;
+			buttonTool23.SharedProps.Shortcut = System.Windows.Forms.Shortcut.AltF4;
 			appearance5.Image = 3;
 			buttonTool24.SharedProps.AppearancesLarge.Appearance = appearance5;
 			appearance6.Image = 3;
@@ -1158,15 +1158,15 @@ namespace TileDesigner
 			   result = MessageBox.Show(this, "Do you want to save this table?",
 				   					   "New table", MessageBoxButtons.YesNoCancel, 
 										MessageBoxIcon.Question);
-			   // Cancel leaves the current table untouched. Yes saves it first, and No discards
-			   // it.
+			   // Cancel leaves the current table untouched. Yes saves it first and keeps it when the
+			   // save does not happen, and No discards it.
 			   if (result == DialogResult.Cancel) 
 			   {
 				  return;
 			   }
-			   if (result == DialogResult.Yes) 
+			   if (result == DialogResult.Yes && !this.FileSaveAs()) 
 			   {
-				  this.FileSaveAs();
+				  return;
 			   }
 			}
 
@@ -1200,15 +1200,15 @@ namespace TileDesigner
 				result = MessageBox.Show(this, "Do you want to save this table before opening a new one?",
 				 					"Open table", MessageBoxButtons.YesNoCancel, 
 									MessageBoxIcon.Question);
-				// Cancel aborts before the file dialog opens.
+				// Cancel, or a Yes whose save does not happen, aborts before the file dialog opens.
 				if (result == DialogResult.Cancel) 
 				{
 				   return;
 				}
 				
-				if (result == DialogResult.Yes) 
+				if (result == DialogResult.Yes && !this.FileSaveAs()) 
 				{
-				   this.FileSaveAs();
+				   return;
 				}
 
 				openFileDialog = new OpenFileDialog();
@@ -1291,7 +1291,7 @@ namespace TileDesigner
 
 		#region FileSaveAs()
 
-		private void	FileSaveAs()
+		private Boolean	FileSaveAs()
 		{
             SaveFileDialog saveFileDialog;
       	
@@ -1302,13 +1302,13 @@ namespace TileDesigner
             // Show the dialog
             if (saveFileDialog.ShowDialog() != System.Windows.Forms.DialogResult.OK) 
             {
-					return;
+					return false;
             }
 
             // After Save As, later plain saves reuse this path.
             _tableName = saveFileDialog.FileName;
 				_tableHasName = true;
-				this.Save();
+				return this.Save();
 		}
 
 		#endregion // FileSaveAs
@@ -1732,7 +1732,7 @@ namespace TileDesigner
 
 		#region Save()
 
-		private void	Save()
+		private Boolean	Save()
 		{
 		  	try 
 		  	{
@@ -1749,6 +1749,7 @@ namespace TileDesigner
 				formatter.Serialize(stream, _ilTiles.ImageStream);
 				this.SynchronizeUI();
 				stream.Close();
+				return true;
 			}catch(System.Runtime.Serialization.SerializationException error) 
 		   	{
 				MessageBox.Show(this, error.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -1756,6 +1757,7 @@ namespace TileDesigner
 		   	{
 				MessageBox.Show(this, error.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 		   	}
+			return false;
 		}
 
 		#endregion // Save
@@ -1937,11 +1939,11 @@ namespace TileDesigner
 		  	result = MessageBox.Show(this, "Do you want to save the table before closing this application?",
 		  									"Exit", MessageBoxButtons.YesNoCancel, 
 											MessageBoxIcon.Question);
-		  	// Yes saves and then lets the form close, No closes without saving, and Cancel keeps
-		  	// the form open.
+		  	// Yes saves and then lets the form close, unless the table is not saved; No closes
+		  	// without saving, and Cancel keeps the form open.
 		  	if (result == DialogResult.Yes) 
 		  	{
-				this.FileSaveAs();
+				e.Cancel = !this.FileSaveAs();
 				return;
 		  	}
 			

@@ -112,6 +112,9 @@ namespace TileDesigner.Tests
 			System.IO.File.WriteAllText(File("notes.tt"), "not a table");
 			Assert.Contains("Invalid table format.", string.Join("\n", Ui.Click(form, "_fileOpen", "No", File("notes.tt"), "OK")));
 			Assert.Equal(tiles[2], Ui.Tile(form, 2));
+			Ui.Click(form, "_newTile");
+			Ui.Click(form, "_fileOpen", "Yes", "Cancel", File("three.tt"));
+			Assert.Equal(4, Ui.Field<ImageList>(form, "_ilTiles").Images.Count);
 		}
 
 		[Fact]
@@ -152,6 +155,8 @@ namespace TileDesigner.Tests
 			Ui.Click(form, "_newTile");
 			Assert.Contains("Do you want to save this table?", Ui.Click(form, "_newTable", "Cancel").Single());
 			Assert.Equal(2, Ui.Field<ImageList>(form, "_ilTiles").Images.Count);
+			Ui.Click(form, "_newTable", "Yes", "Cancel");
+			Assert.Equal(2, Ui.Field<ImageList>(form, "_ilTiles").Images.Count);
 			Ui.Click(form, "_newTable", "Yes", File("saved.tt"));
 			Assert.True(System.IO.File.Exists(File("saved.tt")));
 			Assert.Equal("Untitled table 1 - TI Tile designer - Tile 1", form.Text);
@@ -190,6 +195,8 @@ namespace TileDesigner.Tests
 		public void ExitAsksToSaveAndCancelKeepsTheWindow()
 		{
 			Assert.Contains("Do you want to save the table before closing this application?", Ui.Click(form, "_fileExit", "Cancel").Single());
+			Assert.True(form.Visible);
+			Ui.Click(form, "_fileExit", "Yes", "Cancel");
 			Assert.True(form.Visible);
 			Ui.Click(form, "_fileExit", "Yes", File("exit.tt"));
 			Assert.True(System.IO.File.Exists(File("exit.tt")));
