@@ -1194,7 +1194,7 @@ namespace TileDesigner
 		{
 				DialogResult  result;
 				OpenFileDialog openFileDialog;
-				FileStream stream;
+				FileStream stream = null;
 				BinaryFormatter formatter;
 
 				result = MessageBox.Show(this, "Do you want to save this table before opening a new one?",
@@ -1267,6 +1267,12 @@ namespace TileDesigner
 				}catch (Exception) 
 				{
 				   MessageBox.Show(this, "Invalid table format.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				}finally 
+				{
+				   if (stream != null) 
+				   {
+				      stream.Close();
+				   }
 				}
 		}
 
@@ -1741,7 +1747,7 @@ namespace TileDesigner
 
 				// Writes the image list stream of all tiles to _tableName with BinaryFormatter,
 				// the same format FileOpen reads back.
-				stream = new FileStream(_tableName, FileMode.OpenOrCreate);
+				stream = new FileStream(_tableName, FileMode.Create);
 				formatter = new BinaryFormatter();
 				System.Runtime.Serialization.SurrogateSelector selector = new System.Runtime.Serialization.SurrogateSelector();
 				selector.AddSurrogate(typeof(ImageListStreamer), formatter.Context, new TableStreamSurrogate(_ilTiles));
@@ -1855,8 +1861,6 @@ namespace TileDesigner
 			try 
 			{
 			   _isSynchronizingUI = true;
-
-			   _isSynchronizingUI = false;
 			   
 			   _currentTile = _imageEditor.GetImage();
 			  	this.SynchronizeColors(_imageEditor.DrawingForeColor, ImageEditColorType.Foreground);
