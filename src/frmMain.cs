@@ -1260,7 +1260,6 @@ namespace TileDesigner
 				   _tableHasName = true;
 				   _imageEditor.ClearUndoStack();
 				   this.SynchronizeUI();
-				   stream.Close();
 				} catch(System.Runtime.Serialization.SerializationException) 
 				{
 				   MessageBox.Show(this, "Invalid table format.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
