@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraImageEditor;
 using Infragistics.Win.UltraWinToolbars;
@@ -152,7 +151,7 @@ namespace TileDesigner.Tests
 			Ui.Click(form, "_newTile");
 			Ui.Click(form, "_editPaste");
 			Assert.Equal(Ui.Tile(form, 0), Ui.Tile(form, 1));
-			Ui.Run(() => typeof(Form).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { new KeyEventArgs(Keys.Control | Keys.X) }));
+			Ui.Key(form, Keys.Control | Keys.X);
 			Assert.Equal(new string('W', 64), Ui.Tile(form, 1));
 			Ui.Click(form, "_editPaste");
 			Ui.Click(form, "_editClearImage");

@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraImageEditor;
 using Infragistics.Win.UltraWinStatusBar;
@@ -25,11 +24,6 @@ namespace TileDesigner.Tests
 			return Ui.Field<UltraToolbarsManager>(form, "_toolbarsManager").Tools[key].SharedProps.ToolTipText;
 		}
 
-		void Key(Keys keys)
-		{
-			Ui.Run(() => typeof(Form).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { new KeyEventArgs(keys) }));
-		}
-
 		/// <summary>Clicks tile index in the tiles list, shown in that many columns.</summary>
 		void ClickTile(int index, int columns, string what = "Down")
 		{
@@ -41,7 +35,7 @@ namespace TileDesigner.Tests
 		[Fact]
 		public void NewTileShortcutAddsWhiteTilesUpToAFullTable()
 		{
-			Key(Keys.Control | Keys.T);
+			Ui.Key(form, Keys.Control | Keys.T);
 			Assert.Equal(2, Count);
 			Assert.Equal("Untitled table 0 - TI Tile designer - Tile 2", form.Text);
 			Assert.Equal(new string('W', 64), Ui.Tile(form, 1));
@@ -49,7 +43,7 @@ namespace TileDesigner.Tests
 			Ui.Run(() => { for (int i = 2; i < 256; i++) Ui.Tool(form, "_newTile", true).PerformClick(); });
 			Assert.Equal(256, Count);
 			Assert.Equal("Table full", ToolTip("_newTile"));
-			Key(Keys.Control | Keys.T);
+			Ui.Key(form, Keys.Control | Keys.T);
 			Assert.Equal(256, Count);
 			Ui.Run(() => Ui.Tool(form, "_newTile", true).PerformClick());
 			Assert.Equal(256, Count);
@@ -65,7 +59,7 @@ namespace TileDesigner.Tests
 			Ui.Click(form, "_newTile");
 			Ui.Click(form, "_tilePrevious");
 			Assert.Equal("Delete tile 2", ToolTip("_editDelete"));
-			Key(Keys.Delete);
+			Ui.Key(form, Keys.Delete);
 			Assert.Equal(2, Count);
 			Assert.Equal("Untitled table 0 - TI Tile designer - Tile 2", form.Text);
 			Ui.Click(form, "_editDelete");

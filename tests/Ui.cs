@@ -138,6 +138,12 @@ namespace TileDesigner.Tests
 			return Run(() => (Tool(form, key, true) ?? Tool(form, key)).PerformClick(), answers);
 		}
 
+		/// <summary>Presses keys in the form, as its key preview sees them.</summary>
+		public static void Key(Form form, Keys keys)
+		{
+			Run(() => typeof(Form).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { new KeyEventArgs(keys) }));
+		}
+
 		public static void Mouse(Control control, string what, Point at, MouseButtons button = MouseButtons.Left)
 		{
 			MouseEventArgs e = new MouseEventArgs(what == "Move" ? MouseButtons.None : button, 1, at.X, at.Y, 0);
