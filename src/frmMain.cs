@@ -1848,7 +1848,6 @@ namespace TileDesigner
 		/// </summary>
 		private void	SynchronizeUI()
 		{
-			Boolean enabled;
 			Infragistics.Win.UltraWinToolbars.ToolBase tool;
 			
 			// Calls made while a synchronization is running return at once.
@@ -1864,35 +1863,35 @@ namespace TileDesigner
 			   _currentTile = _imageEditor.GetImage();
 			  	this.SynchronizeColors(_imageEditor.DrawingForeColor, ImageEditColorType.Foreground);
 				this.SynchronizeColors(_imageEditor.DrawingBackColor, ImageEditColorType.Background);
-			   	tool = (Infragistics.Win.UltraWinToolbars.ToolBase)_toolbarsManager.Tools["_editRedo"];
-			   	enabled = tool.SharedProps.Enabled = _imageEditor.CanRedo;
-			   	tool = (Infragistics.Win.UltraWinToolbars.ToolBase)_toolbarsManager.Tools["_editUndo"];
+			   	tool = _toolbarsManager.Tools["_editRedo"];
+			   	Boolean redoEnabled = tool.SharedProps.Enabled = _imageEditor.CanRedo;
+			   	tool = _toolbarsManager.Tools["_editUndo"];
 			   	Boolean undoEnabled = tool.SharedProps.Enabled = _imageEditor.CanUndo;
-			   	tool = (Infragistics.Win.UltraWinToolbars.ToolBase)_toolbarsManager.Tools["_newTile"];
+			   	tool = _toolbarsManager.Tools["_newTile"];
 			   	// The table holds at most 256 tiles, so New Tile is disabled at that count.
 			   	Boolean newTileEnabled = tool.SharedProps.Enabled = _ilTiles.Images.Count < 256;
-			   	tool = (Infragistics.Win.UltraWinToolbars.ToolBase)_toolbarsManager.Tools["_editDelete"];
+			   	tool = _toolbarsManager.Tools["_editDelete"];
 			   	// At least one tile must remain, so Delete needs two or more.
 			   	Boolean editDeleteEnabled = tool.SharedProps.Enabled = _ilTiles.Images.Count > 1;
-			   	tool = (Infragistics.Win.UltraWinToolbars.ToolBase)_toolbarsManager.Tools["_tileFirst"];
+			   	tool = _toolbarsManager.Tools["_tileFirst"];
 			   	// The navigation buttons are enabled only when a move in that direction stays
 			   	// inside 0 .. Count - 1.
 			   	tool.SharedProps.Enabled = _currentIndex > 0;
-			   	tool = (Infragistics.Win.UltraWinToolbars.ToolBase)_toolbarsManager.Tools["_tilePrevious"];
+			   	tool = _toolbarsManager.Tools["_tilePrevious"];
 			   	tool.SharedProps.Enabled = _currentIndex > 0;
-			   	tool = (Infragistics.Win.UltraWinToolbars.ToolBase)_toolbarsManager.Tools["_tileNext"];
+			   	tool = _toolbarsManager.Tools["_tileNext"];
 			   	tool.SharedProps.Enabled = _currentIndex < (_ilTiles.Images.Count - 1);
-			   	tool = (Infragistics.Win.UltraWinToolbars.ToolBase)_toolbarsManager.Tools["_tileLast"];
+			   	tool = _toolbarsManager.Tools["_tileLast"];
 			   	tool.SharedProps.Enabled = _currentIndex < (_ilTiles.Images.Count - 1);
-				tool = (Infragistics.Win.UltraWinToolbars.ToolBase)_toolbarsManager.Tools["_editClearImage"];
+				tool = _toolbarsManager.Tools["_editClearImage"];
 				tool.SharedProps.Enabled = _imageEditor.CanUndo;
-			 	tool = (Infragistics.Win.UltraWinToolbars.ToolBase)_toolbarsManager.Tools["_editUndo"];
+			 	tool = _toolbarsManager.Tools["_editUndo"];
 			   	tool.SharedProps.ToolTipText = undoEnabled ? "Undo last action" : "Can't undo";
-			   	tool = (Infragistics.Win.UltraWinToolbars.ToolBase)_toolbarsManager.Tools["_editRedo"];
-			   	tool.SharedProps.ToolTipText = enabled ? "Redo last undone action" : "Can't redo";
-			   	tool = (Infragistics.Win.UltraWinToolbars.ToolBase)_toolbarsManager.Tools["_newTile"];
+			   	tool = _toolbarsManager.Tools["_editRedo"];
+			   	tool.SharedProps.ToolTipText = redoEnabled ? "Redo last undone action" : "Can't redo";
+			   	tool = _toolbarsManager.Tools["_newTile"];
 			   	tool.SharedProps.ToolTipText = newTileEnabled ? "New tile" : "Table full";
-			   	tool = (Infragistics.Win.UltraWinToolbars.ToolBase)_toolbarsManager.Tools["_editDelete"];
+			   	tool = _toolbarsManager.Tools["_editDelete"];
 			   	tool.SharedProps.ToolTipText = editDeleteEnabled ? "Delete tile " + (_currentIndex + 1): "Can't delete";
 				// The title shows tile numbers from 1, while _currentIndex starts at 0.
 				this.Text = Path.GetFileNameWithoutExtension(_tableName) + " - TI Tile designer - Tile " + (_currentIndex + 1);
@@ -1928,8 +1927,8 @@ namespace TileDesigner
 			// Create new object
 			this.FileNewTable();
 			// Initialize some buttons
-			((ButtonTool)_toolbarsManager.Tools["_editUndo"]).SharedProps.Enabled = false;
-			((ButtonTool)_toolbarsManager.Tools["_editRedo"]).SharedProps.Enabled = false;
+			_toolbarsManager.Tools["_editUndo"].SharedProps.Enabled = false;
+			_toolbarsManager.Tools["_editRedo"].SharedProps.Enabled = false;
 			_launching = false;
 		}
 		#endregion	// frmMain_Load
