@@ -80,7 +80,7 @@ namespace TileDesigner
 
 		#endregion // Private Vars
 
-		#region Main(System.String[])
+		#region Main()
 
 		/// <summary>
 		/// The main entry point for the application.
@@ -1101,21 +1101,19 @@ namespace TileDesigner
 		{
 			Bitmap img;
 			Graphics g;
-			Size imageSize;
 
 			// While this flag is set, AfterImageEdited skips writing the editor image back into
 			// the tile list. This stops SetImage from overwriting a slot while the list is being
 			// rebuilt.
 			_initializingImage = true;
-			imageSize = _tileSize;
-			img = new Bitmap(imageSize.Width, imageSize.Height);
+			img = new Bitmap(_tileSize.Width, _tileSize.Height);
 			g = Graphics.FromImage(img);
 			g.FillRectangle(Brushes.White, 0, 0, img.Size.Width, img.Size.Height);
 			_currentTile = img;
 			_imageEditor.SetImage(_currentTile);
 			// Images added to an ImageList are scaled to its ImageSize, so it is kept equal to the
 			// tile size.
-			_ilTiles.ImageSize = imageSize;
+			_ilTiles.ImageSize = _tileSize;
 			// Below the column limit the grid stays one row wide and grows by a column per tile.
 			if (_ilTiles.Images.Count < _maxColumns)
 			   _columns = _ilTiles.Images.Count + 1;
@@ -1133,7 +1131,7 @@ namespace TileDesigner
 
 			_ilTiles.Images.Add(_currentTile);
 			_currentIndex = _ilTiles.Images.Count - 1;
-			_imageList.Init(_ilTiles, imageSize.Width, imageSize.Height, _columns, _rows);
+			_imageList.Init(_ilTiles, _tileSize.Width, _tileSize.Height, _columns, _rows);
 			// Undo history belongs to one tile and is dropped whenever the edited tile changes.
 			_imageEditor.ClearUndoStack();
 			this.SynchronizeUI();
@@ -2163,7 +2161,7 @@ namespace TileDesigner
 		}
 		#endregion	// _selectedColorIndicator_SelectedForeColorChanged
 		
-		#region On_ItemClicked
+		#region OnItemClicked
 
 		private void OnItemClicked(object sender, ImageListViewEventArgs e)
 		{
@@ -2183,7 +2181,7 @@ namespace TileDesigner
 
 		#endregion // OnItemClicked
 
-		#region On_OverItem
+		#region OnOverItem
 
 		private void OnOverItem(object sender, ImageListViewEventArgs e)
 		{
