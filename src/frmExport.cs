@@ -433,9 +433,9 @@ namespace TileDesigner
 			byte[] buffLight	= new Byte[8];
 			int i=0;
 			string buffer="";
-			string buffer2="";
-			string buffer3="";
-			string buffer4="";
+			string textLight="";
+			string textDark="";
+			string textTem="";
 
 			// Compute tile.
 			for(int y=0; y<bmp.Height; y++)
@@ -500,7 +500,7 @@ namespace TileDesigner
 						if(this._rbBinaryFormat.Checked)
 							bw.Write(buffLight[j]);
 						else
-							buffer2 += String.Format("0x{0:X2}, ", buffLight[j]);
+							textLight += String.Format("0x{0:X2}, ", buffLight[j]);
 					}
 
 					// Export dark tiling.
@@ -509,7 +509,7 @@ namespace TileDesigner
 						if(this._rbBinaryFormat.Checked)
 							bw.Write(buffDark[j]);
 						else
-							buffer3 += String.Format("0x{0:X2}, ", buffDark[j]);
+							textDark += String.Format("0x{0:X2}, ", buffDark[j]);
 					}
 				}
 				else // TEM
@@ -525,7 +525,7 @@ namespace TileDesigner
 							bw.Write(buffLight[j]);
 						}
 						else
-							buffer4 += String.Format("0x{0:X2}, 0x{1:X2}, ", buffDark[j], buffLight[j]);
+							textTem += String.Format("0x{0:X2}, 0x{1:X2}, ", buffDark[j], buffLight[j]);
 					}
 				}
 
@@ -538,14 +538,14 @@ namespace TileDesigner
 						// Each per-byte string ends in ", ", and the last two characters are cut
 						// so the final element has no trailing separator. Example: "0x01, 0x02, "
 						// becomes "0x01, 0x02".
-						buffer = buffer + buffer2.Substring(0, buffer2.Length-2) + " },\t// Dark layer" + 
+						buffer = buffer + textLight.Substring(0, textLight.Length-2) + " },\t// Dark layer" + 
 							Environment.NewLine + "\t{ " +
-							buffer3.Substring(0, buffer3.Length-2) + " }\t// Light layer" + 
+							textDark.Substring(0, textDark.Length-2) + " }\t// Light layer" + 
 							Environment.NewLine + "};" + Environment.NewLine;
 					}
 					else
 					{
-						buffer = buffer + buffer4.Substring(0, buffer4.Length-2) + " }" + 
+						buffer = buffer + textTem.Substring(0, textTem.Length-2) + " }" + 
 							Environment.NewLine + "};" + Environment.NewLine;
 					}
 
@@ -576,9 +576,6 @@ namespace TileDesigner
 		// --------------------------------------------------------------------------------------------------
 		private void ExportTilesTable()
 		{
-			Bitmap bmp=null;
-			
-			// Current image.
 			Color  clr;
 
 			// Variables.
@@ -589,9 +586,9 @@ namespace TileDesigner
 			byte[] buffLight	= new Byte[8];
 			int i=0;
 			string buffer="";
-			string buffer2="";
-			string buffer3="";
-			string buffer4="";
+			string textLight="";
+			string textDark="";
+			string textTem="";
 
 			// TIGCC array.
 			ArrayList aTigDark	= new ArrayList();
@@ -614,23 +611,21 @@ namespace TileDesigner
 				#endregion
 
 				// Foreach image in the image list.
-				foreach(Bitmap btmp in _ilTiles.Images)
+				foreach(Bitmap bmp in _ilTiles.Images)
 				{
 					#region File content
 
 					if(_rbTextFormat.Checked)
 					{
-						buffer2="";
-						buffer3="";
-						// The TIGCC buffers are cleared for every tile, while buffer4 is cleared
+						textLight="";
+						textDark="";
+						// The TIGCC buffers are cleared for every tile, while textTem is cleared
 						// only when TileMap Engine is selected, because only that mode fills it.
 						if(_rbTileMapEngine.Checked)
-							buffer4="";
+							textTem="";
 					}
 
 					#endregion
-
-					bmp = btmp;
 
 					// Compute tile.
 					for(int y=0; y<bmp.Height; y++)
@@ -674,7 +669,7 @@ namespace TileDesigner
 							if(this._rbBinaryFormat.Checked)
 								bw.Write(buffLight[j]);
 							else
-								buffer2 += String.Format("0x{0:X2}, ", buffLight[j]);
+								textLight += String.Format("0x{0:X2}, ", buffLight[j]);
 						}
 
 						// Export dark tiling.
@@ -683,7 +678,7 @@ namespace TileDesigner
 							if(this._rbBinaryFormat.Checked)
 								bw.Write(buffDark[j]);
 							else
-								buffer3 += String.Format("0x{0:X2}, ", buffDark[j]);
+								textDark += String.Format("0x{0:X2}, ", buffDark[j]);
 						}
 					}
 					else // TEM
@@ -697,7 +692,7 @@ namespace TileDesigner
 								bw.Write(buffLight[j]);
 							}
 							else
-								buffer4 += String.Format("0x{0:X2}, 0x{1:X2}, ", buffDark[j], buffLight[j]);
+								textTem += String.Format("0x{0:X2}, 0x{1:X2}, ", buffDark[j], buffLight[j]);
 						}
 					}
 
@@ -710,11 +705,11 @@ namespace TileDesigner
 							// Only the final space is cut here, so each stored row keeps its
 							// trailing comma. That comma is removed from the last row after all
 							// rows are joined.
-							aTigLight.Add(buffer2.Substring(0, buffer2.Length-1));
-							aTigDark.Add(buffer3.Substring(0, buffer3.Length-1));
+							aTigLight.Add(textLight.Substring(0, textLight.Length-1));
+							aTigDark.Add(textDark.Substring(0, textDark.Length-1));
 						}
 						else
-							aTemBuff.Add("{ " + buffer4.Substring(0, buffer4.Length-2) + " },");
+							aTemBuff.Add("{ " + textTem.Substring(0, textTem.Length-2) + " },");
 					}
 					else
 						buffer="";
