@@ -129,7 +129,7 @@ namespace Infragistics.Win.UltraWinStatusBar
 
 		internal StatusPanelsCollection(StatusStrip owner) { _owner = owner; }
 
-		public new void AddRange(UltraStatusPanel[] panels)
+		public void AddRange(UltraStatusPanel[] panels)
 		{
 			base.AddRange(panels);
 			foreach (UltraStatusPanel panel in panels)

@@ -15,7 +15,7 @@ namespace TileDesigner.Tests
 			try
 			{
 				Assert.Equal("Untitled table 0 - TI Tile designer - Tile 1", form.Text);
-				Assert.Equal(1, Ui.Field<ImageList>(form, "_ilTiles").Images.Count);
+				Assert.Single(Ui.Field<ImageList>(form, "_ilTiles").Images);
 				Assert.Equal(new string('W', 64), Ui.Tile(form, 0));
 				Assert.Equal(new[] { "&File", "&Edit", "&Image", "&Help" }, Ui.All(form).OfType<MenuStrip>().Single().Items.Cast<ToolStripItem>().Select(i => i.Text));
 				Assert.Equal(new[] { "_mainMenu", "_standard", "_tileNavigator" }, Strips(form, DockStyle.Top));

@@ -160,7 +160,7 @@ namespace TileDesigner.Tests
 			Ui.Click(form, "_newTable", "Yes", File("saved.tt"));
 			Assert.True(System.IO.File.Exists(File("saved.tt")));
 			Assert.Equal("Untitled table 1 - TI Tile designer - Tile 1", form.Text);
-			Assert.Equal(1, Ui.Field<ImageList>(form, "_ilTiles").Images.Count);
+			Assert.Single(Ui.Field<ImageList>(form, "_ilTiles").Images);
 		}
 
 		[Fact]
